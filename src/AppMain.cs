@@ -1034,7 +1034,9 @@ namespace Veldadex.Main
 
             double startHeight = curHeight;//起始高程
             endData = reader.ReadLine();
-            string iRod = "G";//上一数据行起始字符
+            // The last sight counted: DL-202's first G was counted with the header line, while
+            // DL-300's header is the B line, so its first G must still count.
+            string iRod = "DL-300".Equals(type) ? "I" : "G";
 
             while (null != endData)
             {

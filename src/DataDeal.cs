@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 

@@ -143,11 +143,11 @@ namespace Veldadex.Main.Utils
                         excel.Quit();
 
                         // The COM references are released and collected so the hidden Excel
-                        // process can exit after Quit.
-                        Marshal.ReleaseComObject(ws);
-                        Marshal.ReleaseComObject(wb);
-                        Marshal.ReleaseComObject(wbs);
-                        Marshal.ReleaseComObject(excel);
+                        // process can exit after Quit; objects that are not COM objects (the
+                        // stand-in without Excel) have nothing to release.
+                        foreach (object comObject in new object[] { ws, wb, wbs, excel })
+                            if (Marshal.IsComObject(comObject))
+                                Marshal.ReleaseComObject(comObject);
 
                         GC.Collect();
                     }

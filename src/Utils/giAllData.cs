@@ -1,4 +1,3 @@
-using Veldadex.Util;
 using System.Windows.Forms;
 
 namespace Veldadex.Main.Utils
