@@ -625,7 +625,7 @@ namespace DevExpress.XtraBars
             }
             else
             {
-                link = new ToolStripTextBox();
+                link = new FixedWidthTextBox();
             }
             link.TextChanged += delegate
             {
@@ -673,6 +673,7 @@ namespace DevExpress.XtraBars
                     if (link != except && link.Text != shown)
                     {
                         link.Text = shown;
+                        ShowStart(link);
                     }
                 }
             }
@@ -683,7 +684,22 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>
-        /// Lists the repository item's current Items in the combo box, keeping its text.
+        /// Scrolls a narrow combo box back to the start of its text (Mono leaves it scrolled to
+        /// the end after the text is set).
+        /// </summary>
+        private static void ShowStart(ToolStripItem link)
+        {
+            ToolStripComboBox combo = link as ToolStripComboBox;
+            if (combo != null && !combo.Focused)
+            {
+                combo.SelectionStart = 0;
+                combo.SelectionLength = 0;
+            }
+        }
+
+        /// <summary>
+        /// Lists the repository item's current Items in the combo box, keeping its text, with
+        /// the list wide enough for the longest entry.
         /// </summary>
         private void FillList(ToolStripComboBox combo, RepositoryItemComboBox comboItem)
         {
@@ -691,19 +707,36 @@ namespace DevExpress.XtraBars
             try
             {
                 string text = combo.Text;
+                int listWidth = combo.Width;
                 combo.Items.Clear();
                 foreach (object entry in comboItem.Items)
                 {
                     combo.Items.Add(entry);
+                    int entryWidth = TextRenderer.MeasureText(Convert.ToString(entry), combo.Font).Width;
+                    listWidth = Math.Max(listWidth, entryWidth + SystemInformation.VerticalScrollBarWidth);
                 }
+                combo.DropDownWidth = listWidth;
                 if (combo.Text != text)
                 {
                     combo.Text = text;
                 }
+                ShowStart(combo);
             }
             finally
             {
                 settingText = false;
+            }
+        }
+
+        /// <summary>
+        /// A bar text box as wide as its Width. (Mono's tool strip sizes a text box to its
+        /// text, whatever its Width, unless the box asks for its Width.)
+        /// </summary>
+        private sealed class FixedWidthTextBox : ToolStripTextBox
+        {
+            public override Size GetPreferredSize(Size constrainingSize)
+            {
+                return new Size(Width, base.GetPreferredSize(constrainingSize).Height);
             }
         }
     }

@@ -166,6 +166,7 @@ namespace DevExpress.XtraRichEdit
                 preview.Controls.Add(page);
                 preview.Controls.Add(bottom);
                 preview.CancelButton = close;
+                preview.ActiveControl = close;
                 preview.ShowDialog(FindForm());
             }
         }
