@@ -100,6 +100,8 @@ namespace DevExpress.XtraRichEdit
                 if (box != null)
                 {
                     box.Text = NormalizeLineEnds(value ?? "");
+                    // The caret goes to the start, so focusing the editor does not select the text.
+                    box.Select(0, 0);
                 }
             }
         }

@@ -1,5 +1,6 @@
-// Stand-in for DevExpress 10.1 (DevExpress.Utils: the appearance settings) written for this
-// project. It holds only what the project's forms set; it is not DevExpress code.
+// Stand-in for DevExpress 10.1 (DevExpress.Utils: the appearance settings, and the list type
+// behind the stand-ins' collections) written for this project. It holds only what the project's
+// forms set; it is not DevExpress code.
 
 using System;
 using System.Collections.Generic;
