@@ -1,6 +1,5 @@
 using System.Linq;
 
-
 namespace Veldadex.Main.report
 {
     /// <summary>
