@@ -24,7 +24,7 @@ namespace Veldadex.Main.Tests
 
         static string DL202
         {
-            get { return File.ReadAllText(TestApp.Sample("dl202.L")); }
+            get { return TestApp.SampleText("dl202.L"); }
         }
 
         /// Column 10 of the rows of TP1, TP2 and BM2.

@@ -74,7 +74,7 @@ namespace Veldadex.Main.Tests
                 TestApp.Preview(text => printed = text),
                 Answer.MessageBox(DialogResult.No, "Current text has been changed, do you want to save?"),
                 Answer.SaveFile(named));
-            Assert.Equal(File.ReadAllText(TestApp.Sample("dl202.L")), shown);
+            Assert.Equal(TestApp.SampleText("dl202.L"), shown);
             string edited = shown + "IBM3      1.2000m    20.000   50.20000              1\r\n";
             Assert.Equal(edited, File.ReadAllText(opened));
             Assert.Equal(edited, File.ReadAllText(savedAs));

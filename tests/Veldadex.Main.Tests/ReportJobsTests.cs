@@ -8,29 +8,24 @@ namespace Veldadex.Main.Tests
     /// Jobs 6 to 8: the levelling report, the closure adjustment and the longitudinal section.
     public class ReportJobsTests
     {
-        static string Report(string text, string handler, string item, params System.Action<Form>[] answers)
+        static string Report(string text, string item, params System.Action<Form>[] answers)
         {
             string preview = null;
             Modals.Run(() =>
             {
                 using (AppMain app = TestApp.Start(text))
                 {
-                    TestApp.Raise(app, handler, item);
+                    TestApp.Raise(app, item);
                 }
             }, answers.Concat(new[] { TestApp.Preview(shown => preview = shown) }).ToArray());
             return preview;
-        }
-
-        static string Sample(string name)
-        {
-            return File.ReadAllText(TestApp.Sample(name));
         }
 
         [Fact]
         public void LevellingReportShowsTheRecordHeadAndTable()
         {
             string[] stations = null;
-            string report = Report(Sample("dl300-way1.L"), "barButtonItemReport_ItemClick", "barButtonItemReport",
+            string report = Report(TestApp.SampleText("dl300-way1.L"), "barButtonItemReport",
                 TestApp.Head(shown => stations = shown));
             Assert.Equal(new[] { "1", "2", "", "" }, stations);
             Assert.Contains("BFFB", report);
@@ -48,7 +43,7 @@ namespace Veldadex.Main.Tests
         public void LevellingReportFitsTheLayoutAndWay(string sample, string title, string stations, string firstRowEnd)
         {
             string[] shown = null;
-            string report = Report(Sample(sample), "barButtonItemReport_ItemClick", "barButtonItemReport",
+            string report = Report(TestApp.SampleText(sample), "barButtonItemReport",
                 TestApp.Head(head => shown = head));
             Assert.Equal(stations, string.Join(" ", shown));
             Assert.Contains(title, report.Split('\n')[0]);
@@ -60,9 +55,9 @@ namespace Veldadex.Main.Tests
         {
             Modals.Run(() =>
             {
-                using (AppMain app = TestApp.Start(Sample("dl202.L")))
+                using (AppMain app = TestApp.Start(TestApp.SampleText("dl202.L")))
                 {
-                    TestApp.Raise(app, "barButtonItemReport_ItemClick", "barButtonItemReport");
+                    TestApp.Raise(app, "barButtonItemReport");
                 }
             }, TestApp.Head(shown => { }, ok: false));
         }
@@ -70,7 +65,7 @@ namespace Veldadex.Main.Tests
         [Fact]
         public void ClosureAdjustmentGivesAdjustedHeights()
         {
-            string report = Report(Sample("dl202.L"), "barButtonItemDealReport_ItemClick", "barButtonItemDealReport",
+            string report = Report(TestApp.SampleText("dl202.L"), "barButtonItemDealReport",
                 TestApp.Adjust("50.31"));
             Assert.Contains("Start height: 50.00000", string.Join(" ", report.Split(' ').Where(w => w != "")));
             Assert.Equal(new[] { "50.3033", "50.1067", "50.3100" }, new[] { 1, 2, 3 }.Select(n => TestApp.Row(report, n).Last()));
@@ -83,7 +78,7 @@ namespace Veldadex.Main.Tests
         [InlineData("dl300-way4.L", "100", 1, "100.30109 100.00200 100.30291 100.00000")]
         public void ClosureIsSharedByStationOrDistance(string sample, string endHeight, int mode, string adjusted)
         {
-            string report = Report(Sample(sample), "barButtonItemDealReport_ItemClick", "barButtonItemDealReport",
+            string report = Report(TestApp.SampleText(sample), "barButtonItemDealReport",
                 TestApp.Adjust(endHeight, mode));
             int column = TestApp.Row(report, 1).Length - (sample.Contains("way4") ? 3 : 1);
             string[] heights = Enumerable.Range(1, adjusted.Split(' ').Length).Select(n => TestApp.Row(report, n)[column]).ToArray();
@@ -93,13 +88,13 @@ namespace Veldadex.Main.Tests
         [Fact]
         public void NotClosedOrWithoutReturnLegGivesTheUnadjustedReport()
         {
-            string notClosed = Report(Sample("dl202.L"), "barButtonItemDealReport_ItemClick", "barButtonItemDealReport",
+            string notClosed = Report(TestApp.SampleText("dl202.L"), "barButtonItemDealReport",
                 TestApp.Adjust(null));
             Assert.DoesNotContain("Adj. height", notClosed);
             Assert.Equal("50.30000", TestApp.Row(notClosed, 1)[10]);
 
             string forwardOnly = string.Join("\r\n", File.ReadAllLines(TestApp.Sample("dl300-way4.L")).Take(10)) + "\r\n";
-            string report = Report(forwardOnly, "barButtonItemDealReport_ItemClick", "barButtonItemDealReport",
+            string report = Report(forwardOnly, "barButtonItemDealReport",
                 TestApp.Adjust("100"), Answer.MessageBox(DialogResult.OK, "The data is incomplete, we will not adjust"));
             Assert.DoesNotContain("Adj. height", report);
             Assert.Equal(new[] { "100.00000", "BM2", "forward", "GIIG" }, TestApp.Row(report, 2).Skip(17));
@@ -109,7 +104,7 @@ namespace Veldadex.Main.Tests
         [Fact]
         public void LongitudinalSectionShowsEachStation()
         {
-            string section = Report(Sample("dl202.L"), "barButtonItemZDM_ItemClick", "barButtonItemZDM");
+            string section = Report(TestApp.SampleText("dl202.L"), "barButtonItemZDM");
             string[] lines = section.Split('\n').Select(line => string.Join(" ", line.Split(new[] { ' ', '\r' }, System.StringSplitOptions.RemoveEmptyEntries))).ToArray();
             Assert.Equal(new[] { "1 BM1 1.5 51.50000 50.00000", "K1 1.8000 49.70000", "TP1 1.2 50.30000" },
                 lines.SkipWhile(line => !line.StartsWith("1 ")).Take(3));
@@ -123,7 +118,7 @@ namespace Veldadex.Main.Tests
         [InlineData("dl300-way4.L", 4, "4 TP1 1.2 101.50000 100.30000")]
         public void LongitudinalSectionReadsEachWay(string sample, int stations, string stationLine)
         {
-            string section = Report(Sample(sample), "barButtonItemZDM_ItemClick", "barButtonItemZDM");
+            string section = Report(TestApp.SampleText(sample), "barButtonItemZDM");
             Assert.Equal(stationLine, string.Join(" ", TestApp.Row(section, int.Parse(stationLine.Substring(0, 1)))));
             Assert.Throws<System.InvalidOperationException>(() => TestApp.Row(section, stations + 1));
         }
@@ -135,9 +130,9 @@ namespace Veldadex.Main.Tests
             {
                 using (AppMain app = TestApp.Start())
                 {
-                    TestApp.Raise(app, "barButtonItemReport_ItemClick", "barButtonItemReport");
-                    TestApp.Raise(app, "barButtonItemDealReport_ItemClick", "barButtonItemDealReport");
-                    TestApp.Raise(app, "barButtonItemZDM_ItemClick", "barButtonItemZDM");
+                    TestApp.Raise(app, "barButtonItemReport");
+                    TestApp.Raise(app, "barButtonItemDealReport");
+                    TestApp.Raise(app, "barButtonItemZDM");
                 }
             },
                 Answer.MessageBox(DialogResult.OK, "You have not import any data file or the file is empty!"),
@@ -151,12 +146,12 @@ namespace Veldadex.Main.Tests
         [InlineData("dl300-way4.L")]
         public void BLineInsideTheDataIsAFormatError(string sample)
         {
-            string text = Sample(sample);
+            string text = TestApp.SampleText(sample);
             Modals.Run(() =>
             {
                 using (AppMain app = TestApp.Start(text + text))
                 {
-                    TestApp.Raise(app, "barButtonItemDealReport_ItemClick", "barButtonItemDealReport");
+                    TestApp.Raise(app, "barButtonItemDealReport");
                 }
             },
                 TestApp.Adjust(null),

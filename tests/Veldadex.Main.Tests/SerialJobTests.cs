@@ -18,7 +18,7 @@ namespace Veldadex.Main.Tests
         [Fact]
         public void ConnectReceivesTheRecordAndDisconnectStops()
         {
-            string record = File.ReadAllText(TestApp.Sample("dl202.L"));
+            string record = TestApp.SampleText("dl202.L");
             string[] statuses = new string[2], captions = new string[2];
             string received = null;
             bool listed = false, readerEnded = false;

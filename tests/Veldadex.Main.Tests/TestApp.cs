@@ -50,9 +50,9 @@ namespace Veldadex.Main.Tests
             return app;
         }
 
-        public static AppMain StartWith(string sample)
+        public static string SampleText(string name)
         {
-            return Start(File.ReadAllText(Sample(sample)));
+            return File.ReadAllText(Sample(name));
         }
 
         public static RichEditControl Editor(AppMain app)
@@ -65,13 +65,14 @@ namespace Veldadex.Main.Tests
             return Get<BarStaticItem>(app, "barStaticItemTxtStatus").Caption;
         }
 
-        /// Raises a handler as a click on the named bar item does (for items the menu hides).
-        public static void Raise(AppMain app, string handler, string item)
+        /// Raises the named bar item's handler (item + "_ItemClick") as a click on it does (for
+        /// items the menu hides).
+        public static void Raise(AppMain app, string item)
         {
             BarItem barItem = Get<BarItem>(app, item);
             try
             {
-                app.GetType().GetMethod(handler, Private).Invoke(app, new object[] { barItem, new ItemClickEventArgs(barItem) });
+                app.GetType().GetMethod(item + "_ItemClick", Private).Invoke(app, new object[] { barItem, new ItemClickEventArgs(barItem) });
             }
             catch (TargetInvocationException ex)
             {
