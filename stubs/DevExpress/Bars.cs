@@ -897,14 +897,6 @@ namespace DevExpress.XtraBars
 
             filter = new ShortcutFilter(this);
             Application.AddMessageFilter(filter);
-            Form.Disposed += delegate
-            {
-                if (filter != null)
-                {
-                    Application.RemoveMessageFilter(filter);
-                    filter = null;
-                }
-            };
         }
 
         /// <summary>

@@ -49,13 +49,13 @@ namespace Excel
         /// <summary>All cells of the active sheet; Cells[row, column] is one cell.</summary>
         public Range Cells
         {
-            get { return new Range(ActiveSheet(), false, 0, 0); }
+            get { return new Range(ActiveSheet(), 0); }
         }
 
         /// <summary>All columns of the active sheet; Columns[column, Missing.Value] is one column.</summary>
         public Range Columns
         {
-            get { return new Range(ActiveSheet(), true, 0, 0); }
+            get { return new Range(ActiveSheet(), 0); }
         }
 
         public void Quit()
@@ -179,57 +179,47 @@ namespace Excel
                 cells = new SortedDictionary<int, object>();
                 rows[row] = cells;
             }
-            if (value == null)
-            {
-                cells.Remove(column);
-                if (cells.Count == 0)
-                {
-                    rows.Remove(row);
-                }
-            }
-            else
-            {
-                cells[column] = value;
-            }
+            cells[column] = value;
         }
 
-        // Column 0 stands for every column: its setting applies where a column has none.
         internal string GetNumberFormat(int column)
         {
-            string format;
-            if (numberFormats.TryGetValue(column, out format) || numberFormats.TryGetValue(0, out format))
-            {
-                return format;
-            }
-            return "General";
+            return ColumnSetting(numberFormats, column, "General");
         }
 
         internal void SetNumberFormat(int column, string format)
         {
-            if (column == 0)
-            {
-                numberFormats.Clear();
-            }
-            numberFormats[column] = format;
+            SetColumnSetting(numberFormats, column, format);
         }
 
         internal double GetColumnWidth(int column)
         {
-            double width;
-            if (columnWidths.TryGetValue(column, out width) || columnWidths.TryGetValue(0, out width))
-            {
-                return width;
-            }
-            return 8.43;
+            return ColumnSetting(columnWidths, column, 8.43);
         }
 
         internal void SetColumnWidth(int column, double width)
         {
+            SetColumnSetting(columnWidths, column, width);
+        }
+
+        // Column 0 stands for every column: its setting applies where a column has none.
+        private static T ColumnSetting<T>(Dictionary<int, T> settings, int column, T standard)
+        {
+            T value;
+            if (settings.TryGetValue(column, out value) || settings.TryGetValue(0, out value))
+            {
+                return value;
+            }
+            return standard;
+        }
+
+        private static void SetColumnSetting<T>(Dictionary<int, T> settings, int column, T value)
+        {
             if (column == 0)
             {
-                columnWidths.Clear();
+                settings.Clear();
             }
-            columnWidths[column] = width;
+            settings[column] = value;
         }
 
         // "#0.000" shows three decimals, "#0.0000" four; other formats show numbers plainly.
@@ -255,48 +245,26 @@ namespace Excel
     }
 
     /// <summary>
-    /// The cells or the columns of a sheet, one column, or one cell. Column 0 means every column,
-    /// row 0 every row.
+    /// The cells or the columns of a sheet (column 0: every column), or one column.
     /// </summary>
     public class Range
     {
         private readonly Worksheet sheet;
-        private readonly bool isColumns;
-        private readonly int row;
         private readonly int column;
 
-        internal Range(Worksheet sheet, bool isColumns, int row, int column)
+        internal Range(Worksheet sheet, int column)
         {
             this.sheet = sheet;
-            this.isColumns = isColumns;
-            this.row = row;
             this.column = column;
         }
 
         /// <summary>
-        /// On Cells: the cell at [row, column], whose value can be set. On Columns: the column
-        /// at [column, Missing.Value].
+        /// Cells[row, column] = value sets a cell; Columns[column, Missing.Value] is that column.
         /// </summary>
         public object this[object rowIndex, object columnIndex]
         {
-            get
-            {
-                CheckWhole();
-                if (isColumns)
-                {
-                    return new Range(sheet, true, 0, Index(rowIndex));
-                }
-                return new Range(sheet, false, Index(rowIndex), Index(columnIndex));
-            }
-            set
-            {
-                CheckWhole();
-                if (isColumns)
-                {
-                    throw new NotSupportedException("The Excel stand-in sets values through Cells only.");
-                }
-                sheet.SetValue(Index(rowIndex), Index(columnIndex), value);
-            }
+            get { return new Range(sheet, Index(rowIndex)); }
+            set { sheet.SetValue(Index(rowIndex), Index(columnIndex), value); }
         }
 
         /// <summary>The width of this range's column, or of every column.</summary>
@@ -306,45 +274,16 @@ namespace Excel
             set { sheet.SetColumnWidth(column, value); }
         }
 
-        /// <summary>The number format of a column, or of every column; kept per column only.</summary>
+        /// <summary>The number format of this range's column, or of every column.</summary>
         public string NumberFormat
         {
-            get
-            {
-                CheckNotCell();
-                return sheet.GetNumberFormat(column);
-            }
-            set
-            {
-                CheckNotCell();
-                sheet.SetNumberFormat(column, value);
-            }
-        }
-
-        private void CheckWhole()
-        {
-            if (row != 0 || column != 0)
-            {
-                throw new NotSupportedException("The Excel stand-in indexes Cells and Columns only.");
-            }
-        }
-
-        private void CheckNotCell()
-        {
-            if (row != 0)
-            {
-                throw new NotSupportedException("The Excel stand-in keeps number formats for whole columns only.");
-            }
+            get { return sheet.GetNumberFormat(column); }
+            set { sheet.SetNumberFormat(column, value); }
         }
 
         private static int Index(object index)
         {
-            int value = Convert.ToInt32(index, CultureInfo.InvariantCulture);
-            if (value < 1)
-            {
-                throw new ArgumentOutOfRangeException("index", value, "Rows and columns start at 1.");
-            }
-            return value;
+            return Convert.ToInt32(index, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -122,9 +122,7 @@ namespace JustinIO
                 byte[] tio = new byte[64];
                 if (tcgetattr(fd, tio) != 0)
                 {
-                    int error = Marshal.GetLastWin32Error();
-                    close(fd);
-                    throw new IOException(ErrorText(error));
+                    throw CloseAfterError(fd);
                 }
                 cfmakeraw(tio);
                 cfsetspeed(tio, speed);
@@ -135,9 +133,7 @@ namespace JustinIO
                 tio[CcOffset + VMIN] = 0;
                 if (tcsetattr(fd, TCSANOW, tio) != 0)
                 {
-                    int error = Marshal.GetLastWin32Error();
-                    close(fd);
-                    throw new IOException(ErrorText(error));
+                    throw CloseAfterError(fd);
                 }
                 handle = new Handle { Fd = fd };
             }
@@ -234,6 +230,16 @@ namespace JustinIO
                 throw new ArgumentOutOfRangeException("DataBits", dataBits, "DataBits must be 5 to 8.");
             }
             return (uint)(dataBits - 5) << 4;
+        }
+
+        /// <summary>
+        /// Closes a descriptor whose setup failed and gives the exception that says why.
+        /// </summary>
+        private static IOException CloseAfterError(int fd)
+        {
+            int error = Marshal.GetLastWin32Error();
+            close(fd);
+            return new IOException(ErrorText(error));
         }
 
         private static string ErrorText(int errno)
