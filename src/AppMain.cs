@@ -320,9 +320,9 @@ namespace Veldadex.Main
                         break;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -432,12 +432,12 @@ namespace Veldadex.Main
             System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             saveFileDialog.Filter = "data files(*.L)|*.L|text files(*.txt)|*.txt";
             saveFileDialog.ShowDialog();
+
+
+            // A cancelled dialog returns an empty name, so nothing is written, the stored file
+            // name stays and the document stays marked as modified.
+            if (saveFileDialog.FileName.Trim() == "") return;
             fileName = saveFileDialog.FileName;
-
-
-            // A cancelled dialog returns an empty name, so nothing is written and the document
-            // stays marked as modified.
-            if (fileName.Trim() == "") return;
 
             try
             {
@@ -1751,8 +1751,8 @@ namespace Veldadex.Main
                     double kHeight = double.Parse(messages[j].Substring(29, 9).Trim());
                     // A K point's adjusted height is the station's adjusted height shifted by the
                     // ground height difference. For example, 50.000 + (49.800 - 50.100) gives
-                    // 49.700.
-                    rows.Insert(rowIndex + 1, new ExcelReport202("K", messages[j].Substring(1, 6).Trim(), 0, 0, 0, 0, 0, kRod, kDis, kHeight,
+                    // 49.700. It goes after the station's earlier K rows, in the record's order.
+                    rows.Insert(rows.FindIndex(rowIndex + 1, row => !"K".Equals(row.RulerDirection)), new ExcelReport202("K", messages[j].Substring(1, 6).Trim(), 0, 0, 0, 0, 0, kRod, kDis, kHeight,
                                                                  rows[rowIndex].AjustHeight + kHeight - rows[rowIndex].GroundHeight));
                 }
             }
@@ -2264,6 +2264,7 @@ namespace Veldadex.Main
                                 height += datas[1].Height.ToString("f5");
                             }
 
+                            shipin++;
                             // The instrument height is the back point height plus its staff
                             // reading.
                             mstate.Add(new MeasureStateData(shipin - 1, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
