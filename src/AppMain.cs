@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -1752,7 +1753,7 @@ namespace Veldadex.Main
                     // A K point's adjusted height is the station's adjusted height shifted by the
                     // ground height difference. For example, 50.000 + (49.800 - 50.100) gives
                     // 49.700. It goes after the station's earlier K rows, in the record's order.
-                    rows.Insert(rows.FindIndex(rowIndex + 1, row => !"K".Equals(row.RulerDirection)), new ExcelReport202("K", messages[j].Substring(1, 6).Trim(), 0, 0, 0, 0, 0, kRod, kDis, kHeight,
+                    rows.Insert(rowIndex + 1 + rows.Skip(rowIndex + 1).TakeWhile(row => "K".Equals(row.RulerDirection)).Count(), new ExcelReport202("K", messages[j].Substring(1, 6).Trim(), 0, 0, 0, 0, 0, kRod, kDis, kHeight,
                                                                  rows[rowIndex].AjustHeight + kHeight - rows[rowIndex].GroundHeight));
                 }
             }
