@@ -1,10 +1,8 @@
-// One row of the DL-202 Excel report. Written for this project from its callers
-// (AppMain.ExportExcelReport builds it, ExcelEditor.ExportTOExcelReport reads it).
 namespace Veldadex.Main.Utils
 {
     /// <summary>
-    /// Immutable report record: values are set only by the constructor and exposed through
-    /// read-only properties.
+    /// One row of the DL-202 Excel report: values are set only by the constructor and exposed
+    /// through read-only properties.
     /// </summary>
     class ExcelReport202
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Veldadex.Main.Tests
 {
-    /// Job 10: Export Excel, with the closure adjustment asked first.
+    /// Export Excel, with the closure adjustment asked first.
     public class ExcelJobTests
     {
         static string[][] Export(string text, params Action<Form>[] answers)

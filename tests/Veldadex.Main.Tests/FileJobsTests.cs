@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Veldadex.Main.Tests
 {
-    /// Jobs 1 to 5: the main window, the File menu, undo and redo, the View menu and About.
+    /// The main window, the File menu, undo and redo, the View menu and About.
     public class FileJobsTests
     {
         [Fact]

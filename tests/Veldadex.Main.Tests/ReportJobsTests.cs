@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Veldadex.Main.Tests
 {
-    /// Jobs 6 to 8: the levelling report, the closure adjustment and the longitudinal section.
+    /// The levelling report, the closure adjustment and the longitudinal section.
     public class ReportJobsTests
     {
         static string Report(string text, string item, params System.Action<Form>[] answers)

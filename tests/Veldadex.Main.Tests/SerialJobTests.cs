@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Veldadex.Main.Tests
 {
-    /// Job 9: receiving a record from the instrument, here a socat pair of pseudo-terminals.
+    /// Receiving a record from the instrument, here a socat pair of pseudo-terminals.
     public class SerialJobTests
     {
         const string Port = "/dev/ttyUSB9";
