@@ -2191,21 +2191,21 @@ namespace Veldadex.Main
 
             // Station numbering in the data starts at 1, so the first line does not look like a
             // station change.
-            int shipin = 1;//当前测站序号
+            int stationNum = 1;//当前测站序号
             List<Utils.DataDetail> datas = new List<Utils.DataDetail>();
             List<MeasureStateData> mstate = new List<MeasureStateData>();
 
             string point = "";//测站点点号
-            string ruler = "";//测站水准尺读数记录
-            string dis = "";//视距记录
-            string steelRule = "";//后视读数记录
+            string foreRods = "";//前视读数记录
+            string kRods = "";//中视读数记录
+            string backRods = "";//后视读数记录
             string height = "";//高程记录
 
-            int fists2 = 0;//后视行计数
-            int fists3 = 0;//前视行计数
-            double iResultG = 0, iResultG1 = 0;//第一次后视读数与高程
-            double iResultI = 0, iResultI1 = 0;//第一次前视读数与高程
-            int iNg1t = 0;//返测测站序号偏移
+            int backSights = 0;//后视行计数
+            int foreSights = 0;//前视行计数
+            double firstBackRod = 0, firstBackHeight = 0;//第一次后视读数与高程
+            double firstForeRod = 0, firstForeHeight = 0;//第一次前视读数与高程
+            int returnOffset = 0;//返测测站序号偏移
 
             if (barHead.Equals("DL-202"))
             {
@@ -2228,9 +2228,9 @@ namespace Veldadex.Main
                                 queue.Clear();
                                 //清理内存后重新开始新的一站
                                 point = "";
-                                ruler = "";
-                                steelRule = "";
-                                dis = "";
+                                foreRods = "";
+                                backRods = "";
+                                kRods = "";
                                 height = "";
                                 datas.Insert(0, new Utils.DataDetail(1, messages[i].Substring(1, 6).Trim(),
                                     double.Parse(messages[i].Substring(7, 9).Trim()), double.Parse(messages[i].Substring(29, 9).Trim())));
@@ -2238,9 +2238,9 @@ namespace Veldadex.Main
                             }
 
                             point = point + datas[0].PointNum + "\n";
-                            steelRule = steelRule + datas[0].RulerData.ToString() + "\n";
-                            dis += "\n";
-                            ruler += "\n";
+                            backRods = backRods + datas[0].RulerData.ToString() + "\n";
+                            kRods += "\n";
+                            foreRods += "\n";
 
                             height = height + datas[0].Height.ToString("f5") + "\n";
 
@@ -2248,9 +2248,9 @@ namespace Veldadex.Main
                             {
                                 string log = queue.Dequeue();
                                 point = point + log.Substring(1, 6).Trim() + "\n";
-                                steelRule += "\n";
-                                dis = dis + log.Substring(7, 9).Trim() + "\n";
-                                ruler += "\n";
+                                backRods += "\n";
+                                kRods = kRods + log.Substring(7, 9).Trim() + "\n";
+                                foreRods += "\n";
                                 height = height + double.Parse(log.Substring(29, 9).Trim()).ToString("F5") + "\n";
                             }
 
@@ -2259,24 +2259,24 @@ namespace Veldadex.Main
                             if (datas.Count >= 2)
                             {
                                 point += datas[1].PointNum;
-                                steelRule += "\n";
-                                dis += "\n";
-                                ruler += datas[1].RulerData.ToString();
+                                backRods += "\n";
+                                kRods += "\n";
+                                foreRods += datas[1].RulerData.ToString();
                                 height += datas[1].Height.ToString("f5");
                             }
 
-                            shipin++;
+                            stationNum++;
                             // The instrument height is the back point height plus its staff
                             // reading.
-                            mstate.Add(new MeasureStateData(shipin - 1, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
+                            mstate.Add(new MeasureStateData(stationNum - 1, point, backRods, kRods, foreRods, datas[0].Height + datas[0].RulerData, height));
 
                             datas.Clear();
                             queue.Clear();
                             //清理内存后重新开始新的一站
                             point = "";
-                            ruler = "";
-                            steelRule = "";
-                            dis = "";
+                            foreRods = "";
+                            backRods = "";
+                            kRods = "";
                             height = "";
 
                         }
@@ -2304,9 +2304,9 @@ namespace Veldadex.Main
                 }
                 //处理最后一站数据
                 point = point + datas[0].PointNum + "\n";
-                steelRule = steelRule + datas[0].RulerData.ToString() + "\n";
-                dis += "\n";
-                ruler += "\n";
+                backRods = backRods + datas[0].RulerData.ToString() + "\n";
+                kRods += "\n";
+                foreRods += "\n";
 
                 height = height + datas[0].Height.ToString("f5") + "\n";
 
@@ -2314,21 +2314,21 @@ namespace Veldadex.Main
                 {
                     string log = queue.Dequeue();
                     point = point + log.Substring(1, 6).Trim() + "\n";
-                    steelRule += "\n";
-                    dis = dis + log.Substring(7, 9).Trim() + "\n";
-                    ruler += "\n";
+                    backRods += "\n";
+                    kRods = kRods + log.Substring(7, 9).Trim() + "\n";
+                    foreRods += "\n";
                     height = height + double.Parse(log.Substring(29, 9).Trim()).ToString("F5") + "\n";
                 }
                 if (datas.Count >= 2)
                 {
                     point += datas[1].PointNum;
-                    steelRule += "\n";
-                    dis += "\n";
-                    ruler += datas[1].RulerData.ToString();
+                    backRods += "\n";
+                    kRods += "\n";
+                    foreRods += datas[1].RulerData.ToString();
                     height += datas[1].Height.ToString("F5");
                 }
 
-                mstate.Add(new MeasureStateData(shipin, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
+                mstate.Add(new MeasureStateData(stationNum, point, backRods, kRods, foreRods, datas[0].Height + datas[0].RulerData, height));
 
 
             }
@@ -2355,14 +2355,14 @@ namespace Veldadex.Main
                                 // A change of the station number in columns 34-39 closes the
                                 // previous station. datas[0] is its back sight and datas[1] its
                                 // fore sight, so both must have been seen.
-                                if (!(int.Parse(messages[i].Substring(34, 6).Trim()) == shipin))//测站序号变化时结束上一站
+                                if (!(int.Parse(messages[i].Substring(34, 6).Trim()) == stationNum))//测站序号变化时结束上一站
                                 {
-                                    shipin++;
+                                    stationNum++;
 
                                     point = point + datas[0].PointNum + "\n";
-                                    steelRule = steelRule + datas[0].RulerData.ToString() + "\n";
-                                    dis += "\n";
-                                    ruler += "\n";
+                                    backRods = backRods + datas[0].RulerData.ToString() + "\n";
+                                    kRods += "\n";
+                                    foreRods += "\n";
                                     height = height + datas[0].Height.ToString("F5") + "\n";
                                     //加入K行数据
                                     while (queue.Count > 0)
@@ -2370,28 +2370,28 @@ namespace Veldadex.Main
                                         string log = queue.Dequeue();
 
                                         point = point + log.Substring(46, 8).Trim() + "\n";
-                                        steelRule += "\n";
-                                        dis = dis + log.Substring(1, 9).Trim() + "\n";
-                                        ruler += "\n";
+                                        backRods += "\n";
+                                        kRods = kRods + log.Substring(1, 9).Trim() + "\n";
+                                        foreRods += "\n";
                                         height = height + double.Parse(log.Substring(23, 9).Trim()).ToString("F5") + "\n";
                                     }
 
                                     point += datas[1].PointNum;
-                                    steelRule += "\n";
-                                    dis += "\n";
-                                    ruler += datas[1].RulerData.ToString();
+                                    backRods += "\n";
+                                    kRods += "\n";
+                                    foreRods += datas[1].RulerData.ToString();
                                     height += datas[1].Height.ToString("F5");
 
 
-                                    mstate.Add(new MeasureStateData(shipin - 1, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
+                                    mstate.Add(new MeasureStateData(stationNum - 1, point, backRods, kRods, foreRods, datas[0].Height + datas[0].RulerData, height));
 
                                     datas.Clear();
                                     queue.Clear();
                                     //清理内存后重新开始新的一站
                                     point = "";
-                                    ruler = "";
-                                    steelRule = "";
-                                    dis = "";
+                                    foreRods = "";
+                                    backRods = "";
+                                    kRods = "";
                                     height = "";
                                 }
 
@@ -2403,19 +2403,19 @@ namespace Veldadex.Main
                                         queue.Enqueue(messages[i]);
                                         break;
                                     case "G":
-                                        fists2++;
-                                        if (fists2 == 1)
+                                        backSights++;
+                                        if (backSights == 1)
                                         {
-                                            iResultG = double.Parse(messages[i].Substring(1, 9).Trim());
-                                            iResultG1 = double.Parse(messages[i].Substring(23, 9).Trim());
+                                            firstBackRod = double.Parse(messages[i].Substring(1, 9).Trim());
+                                            firstBackHeight = double.Parse(messages[i].Substring(23, 9).Trim());
                                         }
                                         break;
                                     case "I":
-                                        fists3++;
-                                        if (fists3 == 1)
+                                        foreSights++;
+                                        if (foreSights == 1)
                                         {
-                                            iResultI = double.Parse(messages[i].Substring(1, 9).Trim());
-                                            iResultI1 = double.Parse(messages[i].Substring(23, 9).Trim());
+                                            firstForeRod = double.Parse(messages[i].Substring(1, 9).Trim());
+                                            firstForeHeight = double.Parse(messages[i].Substring(23, 9).Trim());
                                         }
                                         break;
 
@@ -2425,20 +2425,20 @@ namespace Veldadex.Main
 
                                 // The second back reading is averaged with the first, and only the
                                 // averaged point is stored.
-                                if (fists2 == 2)//两次后视读数取平均
+                                if (backSights == 2)//两次后视读数取平均
                                 {
-                                    fists2 = 0;
+                                    backSights = 0;
                                     datas.Insert(0, new Utils.DataDetail(1, messages[i].Substring(46, 8).Trim(),
-                                        (double.Parse(messages[i].Substring(1, 9).Trim()) + iResultG) / 2,
-                                        (double.Parse(messages[i].Substring(23, 9).Trim()) + iResultG1) / 2));
+                                        (double.Parse(messages[i].Substring(1, 9).Trim()) + firstBackRod) / 2,
+                                        (double.Parse(messages[i].Substring(23, 9).Trim()) + firstBackHeight) / 2));
                                 }
                                 // The same averaging is applied to the two fore readings.
-                                if (fists3 == 2)//两次前视读数取平均
+                                if (foreSights == 2)//两次前视读数取平均
                                 {
-                                    fists3 = 0;
+                                    foreSights = 0;
                                     datas.Add(new Utils.DataDetail(2, messages[i].Substring(46, 8).Trim(),
-                                        (double.Parse(messages[i].Substring(1, 9).Trim()) + iResultI) / 2,
-                                        (double.Parse(messages[i].Substring(23, 9).Trim()) + iResultI1) / 2));
+                                        (double.Parse(messages[i].Substring(1, 9).Trim()) + firstForeRod) / 2,
+                                        (double.Parse(messages[i].Substring(23, 9).Trim()) + firstForeHeight) / 2));
 
 
                                 }
@@ -2447,9 +2447,9 @@ namespace Veldadex.Main
                         if (datas.Count >= 1)
                         {
                             point = point + datas[0].PointNum + "\n";
-                            steelRule = steelRule + datas[0].RulerData.ToString() + "\n";
-                            dis += "\n";
-                            ruler += "\n";
+                            backRods = backRods + datas[0].RulerData.ToString() + "\n";
+                            kRods += "\n";
+                            foreRods += "\n";
                             height = height + datas[0].Height.ToString("F5") + "\n";
                         }
 
@@ -2457,25 +2457,25 @@ namespace Veldadex.Main
                         {
                             string log = queue.Dequeue();
                             point = point + log.Substring(46, 8).Trim() + "\n";
-                            steelRule += "\n";
-                            dis = dis + log.Substring(1, 9).Trim() + "\n";
-                            ruler += "\n";
+                            backRods += "\n";
+                            kRods = kRods + log.Substring(1, 9).Trim() + "\n";
+                            foreRods += "\n";
                             height = height + double.Parse(log.Substring(23, 9).Trim()).ToString("F5") + "\n";
 
                         }
                         if (datas.Count >= 2)
                         {
                             point += datas[1].PointNum;
-                            steelRule += "\n";
-                            dis += "\n";
-                            ruler += datas[1].RulerData.ToString();
+                            backRods += "\n";
+                            kRods += "\n";
+                            foreRods += datas[1].RulerData.ToString();
                             height += datas[1].Height.ToString("F5");
                         }
 
                         if (datas.Count >= 1)
-                            mstate.Add(new MeasureStateData(shipin, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
+                            mstate.Add(new MeasureStateData(stationNum, point, backRods, kRods, foreRods, datas[0].Height + datas[0].RulerData, height));
                         else
-                            mstate.Add(new MeasureStateData(shipin, point, steelRule, dis, ruler, 0, height));
+                            mstate.Add(new MeasureStateData(stationNum, point, backRods, kRods, foreRods, 0, height));
 
                         break;
                     case 3:
@@ -2493,14 +2493,14 @@ namespace Veldadex.Main
                                   || messages[i].Substring(0, 1).Equals("V")
                                   || messages[i].Substring(0, 1).Equals("L"))
                                      continue;
-                                 if (!(int.Parse(messages[i].Substring(34, 6)) == shipin))//测站序号变化时结束上一站
+                                 if (!(int.Parse(messages[i].Substring(34, 6)) == stationNum))//测站序号变化时结束上一站
                                  {
-                                     shipin++;
+                                     stationNum++;
 
                                      point = point + datas[0].PointNum + "\n";
-                                     steelRule = steelRule + datas[0].RulerData.ToString() + "\n";
-                                     dis += "\n";
-                                     ruler += "\n";
+                                     backRods = backRods + datas[0].RulerData.ToString() + "\n";
+                                     kRods += "\n";
+                                     foreRods += "\n";
                                      height = height + datas[0].Height.ToString("F5") + "\n";
 
                                      while (queue.Count > 0)
@@ -2508,27 +2508,27 @@ namespace Veldadex.Main
                                          string log = queue.Dequeue();
 
                                          point = point + log.Substring(46, 8).Trim() + "\n";
-                                         steelRule += "\n";
-                                         dis = dis + log.Substring(1, 9).Trim() + "\n";
-                                         ruler += "\n";
+                                         backRods += "\n";
+                                         kRods = kRods + log.Substring(1, 9).Trim() + "\n";
+                                         foreRods += "\n";
                                          height = height + double.Parse(log.Substring(23, 9).Trim()).ToString("F5") + "\n";
                                      }
                                      point += datas[1].PointNum;
-                                     steelRule += "\n";
-                                     dis += "\n";
-                                     ruler += datas[1].RulerData.ToString();
+                                     backRods += "\n";
+                                     kRods += "\n";
+                                     foreRods += datas[1].RulerData.ToString();
                                      height += datas[1].Height.ToString("F5");
 
 
-                                     mstate.Add(new MeasureStateData(shipin - 1, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
+                                     mstate.Add(new MeasureStateData(stationNum - 1, point, backRods, kRods, foreRods, datas[0].Height + datas[0].RulerData, height));
 
                                      datas.Clear();
                                      queue.Clear();
                                      //清理内存后重新开始新的一站
                                      point = "";
-                                     ruler = "";
-                                     steelRule = "";
-                                     dis = "";
+                                     foreRods = "";
+                                     backRods = "";
+                                     kRods = "";
                                      height = "";
                                  }
                                  switch (messages[i].Substring(0, 1))//分解测段数据文本
@@ -2557,9 +2557,9 @@ namespace Veldadex.Main
                          if (datas.Count >= 1)
                          {
                              point = point + datas[0].PointNum + "\n";
-                             steelRule = steelRule + datas[0].RulerData.ToString() + "\n";
-                             dis += "\n";
-                             ruler += "\n";
+                             backRods = backRods + datas[0].RulerData.ToString() + "\n";
+                             kRods += "\n";
+                             foreRods += "\n";
                              height = height + datas[0].Height.ToString("F5") + "\n";
                          }
 
@@ -2567,32 +2567,32 @@ namespace Veldadex.Main
                          {
                              string log = queue.Dequeue();
                              point = point + log.Substring(46, 8).Trim() + "\n";
-                             steelRule += "\n";
-                             dis = dis + log.Substring(1, 9).Trim() + "\n";
-                             ruler += "\n";
+                             backRods += "\n";
+                             kRods = kRods + log.Substring(1, 9).Trim() + "\n";
+                             foreRods += "\n";
                              height = height + double.Parse(log.Substring(23, 9).Trim()).ToString("F5") + "\n";
 
                          }
                          if (datas.Count >= 2)
                          {
                              point += datas[1].PointNum;
-                             steelRule += "\n";
-                             dis += "\n";
-                             ruler += datas[1].RulerData.ToString();
+                             backRods += "\n";
+                             kRods += "\n";
+                             foreRods += datas[1].RulerData.ToString();
                              height += datas[1].Height.ToString("F5");
                          }
 
                          if (datas.Count >= 1)
                          {
-                             mstate.Add(new MeasureStateData(shipin, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
+                             mstate.Add(new MeasureStateData(stationNum, point, backRods, kRods, foreRods, datas[0].Height + datas[0].RulerData, height));
 
 
                          }
                          break;
                     case 4:
-                        fists2 = 0;
-                        fists3 = 0;
-                        iNg1t = 0;
+                        backSights = 0;
+                        foreSights = 0;
+                        returnOffset = 0;
                         for (int i = 0; i < messages.Length; i++)
                         {
                             if (null == messages[i] || "".Equals(messages[i].Trim()))
@@ -2611,22 +2611,22 @@ namespace Veldadex.Main
                                     if (messages[i].Contains("GO") && messages[i].Contains("END"))//往测结束，返测测站序号接续往测
                                     {
                                         // Return stations restart their numbering. Adding the
-                                        // forward count keeps shipin increasing across the GO END
+                                        // forward count keeps stationNum increasing across the GO END
                                         // line.
-                                        iNg1t = shipin;
+                                        returnOffset = stationNum;
                                     }
                                    
                                 }
                                 else
                                 {
-                                    if (!((int.Parse(messages[i].Substring(34, 6).Trim()) + iNg1t) == shipin))//测站序号变化时结束上一站
+                                    if (!((int.Parse(messages[i].Substring(34, 6).Trim()) + returnOffset) == stationNum))//测站序号变化时结束上一站
                                     {
-                                        shipin++;
+                                        stationNum++;
 
                                         point = point + datas[0].PointNum + "\n";
-                                        steelRule = steelRule + datas[0].RulerData.ToString() + "\n";
-                                        dis += "\n";
-                                        ruler += "\n";
+                                        backRods = backRods + datas[0].RulerData.ToString() + "\n";
+                                        kRods += "\n";
+                                        foreRods += "\n";
                                         height = height + datas[0].Height.ToString("F5") + "\n";
 
                                         while (queue.Count > 0)
@@ -2634,27 +2634,27 @@ namespace Veldadex.Main
                                             string log = queue.Dequeue();
 
                                             point = point + log.Substring(46, 8).Trim() + "\n";
-                                            steelRule += "\n";
-                                            dis = dis + log.Substring(1, 9).Trim() + "\n";
-                                            ruler += "\n";
+                                            backRods += "\n";
+                                            kRods = kRods + log.Substring(1, 9).Trim() + "\n";
+                                            foreRods += "\n";
                                             height = height + double.Parse(log.Substring(23, 9).Trim()).ToString("F5") + "\n";
                                         }
                                         point += datas[1].PointNum;
-                                        steelRule += "\n";
-                                        dis += "\n";
-                                        ruler += datas[1].RulerData.ToString();
+                                        backRods += "\n";
+                                        kRods += "\n";
+                                        foreRods += datas[1].RulerData.ToString();
                                         height += datas[1].Height.ToString("F5");
 
 
-                                        mstate.Add(new MeasureStateData(shipin - 1, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
+                                        mstate.Add(new MeasureStateData(stationNum - 1, point, backRods, kRods, foreRods, datas[0].Height + datas[0].RulerData, height));
 
                                         datas.Clear();
                                         queue.Clear();
                                         //清理内存后重新开始新的一站
                                         point = "";
-                                        ruler = "";
-                                        steelRule = "";
-                                        dis = "";
+                                        foreRods = "";
+                                        backRods = "";
+                                        kRods = "";
                                         height = "";
                                     }
 
@@ -2666,38 +2666,38 @@ namespace Veldadex.Main
                                             queue.Enqueue(messages[i]);
                                             break;
                                         case "G":
-                                            fists2++;
-                                            if (fists2 == 1)
+                                            backSights++;
+                                            if (backSights == 1)
                                             {
-                                                iResultG = double.Parse(messages[i].Substring(1, 9).Trim());
-                                                iResultG1 = double.Parse(messages[i].Substring(23, 9).Trim());
+                                                firstBackRod = double.Parse(messages[i].Substring(1, 9).Trim());
+                                                firstBackHeight = double.Parse(messages[i].Substring(23, 9).Trim());
 
                                             }
                                             break;
                                         case "I":
-                                            fists3++;
-                                            if (fists3 == 1)
+                                            foreSights++;
+                                            if (foreSights == 1)
                                             {
-                                                iResultI = double.Parse(messages[i].Substring(1, 9).Trim());
-                                                iResultI1 = double.Parse(messages[i].Substring(23, 9).Trim());
+                                                firstForeRod = double.Parse(messages[i].Substring(1, 9).Trim());
+                                                firstForeHeight = double.Parse(messages[i].Substring(23, 9).Trim());
                                             }
                                             break;
                                     }
 
 
-                                    if (fists2 == 2)//两次后视读数取平均
+                                    if (backSights == 2)//两次后视读数取平均
                                     {
-                                        fists2 = 0;
+                                        backSights = 0;
                                         datas.Insert(0, new Utils.DataDetail(1, messages[i].Substring(46, 8).Trim(),
-                                            (double.Parse(messages[i].Substring(1, 9).Trim()) + iResultG) / 2,
-                                            (double.Parse(messages[i].Substring(23, 9).Trim()) + iResultG1) / 2));
+                                            (double.Parse(messages[i].Substring(1, 9).Trim()) + firstBackRod) / 2,
+                                            (double.Parse(messages[i].Substring(23, 9).Trim()) + firstBackHeight) / 2));
                                     }
-                                    if (fists3 == 2)//两次前视读数取平均
+                                    if (foreSights == 2)//两次前视读数取平均
                                     {
-                                        fists3 = 0;
+                                        foreSights = 0;
                                         datas.Add(new Utils.DataDetail(2, messages[i].Substring(46, 8).Trim(),
-                                            (double.Parse(messages[i].Substring(1, 9).Trim()) + iResultI) / 2,
-                                            (double.Parse(messages[i].Substring(23, 9).Trim()) + iResultI1) / 2));
+                                            (double.Parse(messages[i].Substring(1, 9).Trim()) + firstForeRod) / 2,
+                                            (double.Parse(messages[i].Substring(23, 9).Trim()) + firstForeHeight) / 2));
                                     }
                                 }
 
@@ -2707,32 +2707,32 @@ namespace Veldadex.Main
                         if (datas.Count >= 1)
                         {
                             point = point + datas[0].PointNum + "\n";
-                            steelRule = steelRule + datas[0].RulerData.ToString() + "\n";
-                            dis += "\n";
-                            ruler += "\n";
+                            backRods = backRods + datas[0].RulerData.ToString() + "\n";
+                            kRods += "\n";
+                            foreRods += "\n";
                             height = height + datas[0].Height.ToString("F5") + "\n";
                         }
                         while (queue.Count > 0)
                         {
                             string log = queue.Dequeue();
                             point = point + log.Substring(46, 8).Trim() + "\n";
-                            steelRule += "\n";
-                            dis = dis + log.Substring(1, 9).Trim() + "\n";
-                            ruler += "\n";
+                            backRods += "\n";
+                            kRods = kRods + log.Substring(1, 9).Trim() + "\n";
+                            foreRods += "\n";
                             height = height + double.Parse(log.Substring(23, 9).Trim()).ToString("F5") + "\n";
                         }
                         if (datas.Count >= 2)
                         {
                             point += datas[1].PointNum;
-                            steelRule += "\n";
-                            dis += "\n";
-                            ruler += datas[1].RulerData.ToString();
+                            backRods += "\n";
+                            kRods += "\n";
+                            foreRods += datas[1].RulerData.ToString();
                             height += datas[1].Height.ToString("F5");
                         }
 
                         if (datas.Count >= 1)
                         {
-                            mstate.Add(new MeasureStateData(shipin, point, steelRule, dis, ruler, datas[0].Height + datas[0].RulerData, height));
+                            mstate.Add(new MeasureStateData(stationNum, point, backRods, kRods, foreRods, datas[0].Height + datas[0].RulerData, height));
                         }
                         break;
                 }
