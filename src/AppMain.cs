@@ -805,9 +805,9 @@ namespace Veldadex.Main
             double lastDisDiffSum = 0;
             double lastDisSum = 0;
             double adjustHeight = 0;//调整后的高程
-            int n_ds4 = 0;
-            int num1_ds4 = 0;
-            int num2_ds4 = 0;
+            int sights = 0;
+            int foreSights = 0;
+            int backSights = 0;
             int icount = 0;//测站数
             string rulerNum = "";
 
@@ -826,15 +826,15 @@ namespace Veldadex.Main
                 {
                     if (endData.Substring(0, 1) == "I")
                     {
-                        n_ds4++;
-                        num1_ds4++;
-                        if (num1_ds4 == 1)
+                        sights++;
+                        foreSights++;
+                        if (foreSights == 1)
                         {
                             foreRod1 = double.Parse(endData.Substring(1, 9).Trim());
                             foreDis1 = double.Parse(endData.Substring(12, 9).Trim());
                             rulerNum = endData.Substring(46, 8).Trim();
                         }
-                        else if (num1_ds4 == 2)
+                        else if (foreSights == 2)
                         {
                             foreRod2 = double.Parse(endData.Substring(1, 9).Trim());
                             foreDis2 = double.Parse(endData.Substring(12, 9).Trim());
@@ -842,14 +842,14 @@ namespace Veldadex.Main
                     }
                     if (endData.Substring(0, 1) == "G")
                     {
-                        n_ds4++;
-                        num2_ds4++;
-                        if (num2_ds4 == 1)
+                        sights++;
+                        backSights++;
+                        if (backSights == 1)
                         {
                             backRod1 = double.Parse(endData.Substring(1, 9).Trim());
                             backDis1 = double.Parse(endData.Substring(12, 9).Trim());
                         }
-                        else if (num2_ds4 == 2)
+                        else if (backSights == 2)
                         {
                             backRod2 = double.Parse(endData.Substring(1, 9).Trim());
                             backDis2 = double.Parse(endData.Substring(12, 9).Trim());
@@ -867,11 +867,11 @@ namespace Veldadex.Main
                     MessageBox.Show("Please check whether the data format is correct", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return null;
                 }
-                if (n_ds4 == 4)
+                if (sights == 4)
                 {
-                    n_ds4 = 0;
-                    num2_ds4 = 0;
-                    num1_ds4 = 0;
+                    sights = 0;
+                    backSights = 0;
+                    foreSights = 0;
                     icount++;
 
                     double backDiff = backRod1 - backRod2;//两次后视读数差
@@ -933,7 +933,7 @@ namespace Veldadex.Main
                 double trueheight = double.Parse(closePara[1].Trim());
                 // Closure is the known end height minus the computed end height, so a positive
                 // value raises every station.
-                double iResultSum = trueheight - curHeight;//闭合差
+                double closure = trueheight - curHeight;//闭合差
                 int modeFlag = int.Parse(closePara[2].Trim());//选择平均调和还是按视距比例调和
 
                 DataTableReader reader2 = ds.ds4Table.CreateDataReader();
@@ -947,7 +947,7 @@ namespace Veldadex.Main
                             // Equal distribution gives station j the share (j+1)/icount of the
                             // closure, so the last station receives all of it. For example,
                             // closure 0.006 over 3 stations adds 0.002, 0.004 and 0.006.
-                            adjustHeight = double.Parse(reader2.GetString(16)) + iResultSum * (j2 + 1) / icount;
+                            adjustHeight = double.Parse(reader2.GetString(16)) + closure * (j2 + 1) / icount;
                             ds.ds4Table[j2][18] = adjustHeight.ToString("n5");
                             j2++;
 
@@ -967,7 +967,7 @@ namespace Veldadex.Main
                             // Distance-proportional mode scales the closure by cumulative distance
                             // (column 15) over the total disSum. The last row therefore again
                             // receives the whole closure.
-                            adjustHeight = double.Parse(reader2.GetString(16)) + iResultSum * double.Parse(reader2.GetString(15)) / disSum;
+                            adjustHeight = double.Parse(reader2.GetString(16)) + closure * double.Parse(reader2.GetString(15)) / disSum;
                             ds.ds4Table[j2][18] = adjustHeight.ToString("n5");
                             j2++;
 
@@ -1002,7 +1002,7 @@ namespace Veldadex.Main
             double adjustHeight = 0;//调整后的高程
             double lastHeightDiffSum = 0;
             string rulerNum = "";
-            int num1_ds4 = 0;
+            int sights = 0;
             int icount = 0;//测站数
 
             ds4result result = new ds4result();
@@ -1015,7 +1015,7 @@ namespace Veldadex.Main
                 if ("DL-202".Equals(type))
                 {
                     curHeight = double.Parse(endData.Substring(29, 9).Trim());//高程
-                    num1_ds4++;
+                    sights++;
                     //读取第一个后视点的数据
                     backRod = double.Parse(endData.Substring(7, 9).Trim());
                     backDis = double.Parse(endData.Substring(18, 9).Trim());
@@ -1037,7 +1037,7 @@ namespace Veldadex.Main
             endData = reader.ReadLine();
             // The last sight counted: DL-202's first G was counted with the header line, while
             // DL-300's header is the B line, so its first G must still count.
-            string iRod = "DL-300".Equals(type) ? "I" : "G";
+            string lastSight = "DL-300".Equals(type) ? "I" : "G";
 
             while (null != endData)
             {
@@ -1045,8 +1045,8 @@ namespace Veldadex.Main
                 {
                     if (endData.Substring(0, 1) == "I")
                     {
-                        num1_ds4++;
-                        iRod = "I";
+                        sights++;
+                        lastSight = "I";
                         if ("DL-300".Equals(type))
                         {
                             foreRod = double.Parse(endData.Substring(1, 9).Trim());
@@ -1064,11 +1064,11 @@ namespace Veldadex.Main
                     if (endData.Substring(0, 1) == "G")
                     {
 
-                        if ("I".Equals(iRod))
+                        if ("I".Equals(lastSight))
                         {
-                            num1_ds4++;
+                            sights++;
                         }
-                        iRod = "G";
+                        lastSight = "G";
                         if ("DL-300".Equals(type))
                         {
                             backRod = double.Parse(endData.Substring(1, 9).Trim());
@@ -1094,9 +1094,9 @@ namespace Veldadex.Main
                     return null;
                 }
 
-                if (num1_ds4 == 2)
+                if (sights == 2)
                 {
-                    num1_ds4 = 0;
+                    sights = 0;
                     icount++;
 
                     double heightDiff = backRod - foreRod;//高差
@@ -1140,7 +1140,7 @@ namespace Veldadex.Main
                 double trueheight = double.Parse(closePara[1].Trim());
                 // Start height plus the summed height differences equals the computed end height,
                 // so this closure has the same form as in CreateDS4.
-                double iResultSum = trueheight - startHeight - heightDiffSum;//闭合差
+                double closure = trueheight - startHeight - heightDiffSum;//闭合差
                 int modeFlag = int.Parse(closePara[2].Trim());//选择平均调和还是按视距比例调和
                 DataTableReader reader2 = result.giTable.CreateDataReader();
                 int j2 = 0;
@@ -1150,7 +1150,7 @@ namespace Veldadex.Main
                     {
                         try
                         {
-                            adjustHeight = double.Parse(reader2.GetString(9)) + iResultSum * (j2 + 1) / icount;
+                            adjustHeight = double.Parse(reader2.GetString(9)) + closure * (j2 + 1) / icount;
                             result.giTable[j2][11] = adjustHeight.ToString("n4");
                             j2++;
 
@@ -1167,7 +1167,7 @@ namespace Veldadex.Main
                     {
                         try
                         {
-                            adjustHeight = double.Parse(reader2.GetString(9)) + iResultSum * double.Parse(reader2.GetString(8)) / disSum;
+                            adjustHeight = double.Parse(reader2.GetString(9)) + closure * double.Parse(reader2.GetString(8)) / disSum;
                             result.giTable[j2][11] = adjustHeight.ToString("n4");
                             j2++;
 
@@ -1204,9 +1204,9 @@ namespace Veldadex.Main
             double lastDisDiffSum = 0;
             double lastDisSum = 0;
             double adjustHeight = 0;//调整后的高程
-            int num = 0;
-            int num1 = 0;
-            int num2 = 0;
+            int sights = 0;
+            int foreSights = 0;
+            int backSights = 0;
             int stationCount = 0;//测站数
             int forwardCount = 0;//往测测站数
             string rulerNum = "";
@@ -1228,16 +1228,16 @@ namespace Veldadex.Main
                 {
                     if (endData.Substring(0, 1) == "I")
                     {
-                        num++;
-                        num1++;
+                        sights++;
+                        foreSights++;
                         tag += "I";
-                        if (num1 == 1)
+                        if (foreSights == 1)
                         {
                             foreRod1 = double.Parse(endData.Substring(1, 9).Trim());
                             foreDis1 = double.Parse(endData.Substring(12, 9).Trim());
                             rulerNum = endData.Substring(46, 8).Trim();
                         }
-                        else if (num1 == 2)
+                        else if (foreSights == 2)
                         {
                             foreRod2 = double.Parse(endData.Substring(1, 9).Trim());
                             foreDis2 = double.Parse(endData.Substring(12, 9).Trim());
@@ -1245,15 +1245,15 @@ namespace Veldadex.Main
                     }
                     if (endData.Substring(0, 1) == "G")
                     {
-                        num++;
-                        num2++;
+                        sights++;
+                        backSights++;
                         tag += "G";
-                        if (num2 == 1)
+                        if (backSights == 1)
                         {
                             backRod1 = double.Parse(endData.Substring(1, 9).Trim());
                             backDis1 = double.Parse(endData.Substring(12, 9).Trim());
                         }
-                        else if (num2 == 2)
+                        else if (backSights == 2)
                         {
                             backRod2 = double.Parse(endData.Substring(1, 9).Trim());
                             backDis2 = double.Parse(endData.Substring(12, 9).Trim());
@@ -1283,11 +1283,11 @@ namespace Veldadex.Main
                     }
                 }
 
-                if (num == 4)
+                if (sights == 4)
                 {
-                    num = 0;
-                    num2 = 0;
-                    num1 = 0;
+                    sights = 0;
+                    backSights = 0;
+                    foreSights = 0;
                     stationCount++;
 
                     double backDiff = backRod1 - backRod2;//两次后视读数差
@@ -1347,8 +1347,8 @@ namespace Veldadex.Main
             {
                 // In a forward-and-return run the route ends where it started, so the closure is
                 // start minus end height. Each leg is given half of it.
-                double rect = startHeight - curHeight;//往返测闭合差
-                halfError = rect / 2.0;
+                double closure = startHeight - curHeight;//往返测闭合差
+                halfError = closure / 2.0;
                 int modeFlag = int.Parse(closePara[2].Trim());//选择平均调和还是按视距比例调和
                 DataTableReader reader2 = result.wfcTable.CreateDataReader();
                 int j2 = 0;
@@ -1558,7 +1558,7 @@ namespace Veldadex.Main
             double lastHeightDiffSum = 0;
             string rulerNum = "";
             string barHead = "DL-202";
-            int num = 0;
+            int sights = 0;
             int stationCount = 0;//测站数
             List<giAllData> datas = new List<giAllData>();
 
@@ -1570,7 +1570,7 @@ namespace Veldadex.Main
                 if ("DL-202".Equals(barHead))
                 {
                     curHeight = double.Parse(endData.Substring(29, 9).Trim());
-                    num++;
+                    sights++;
                     backRod = double.Parse(endData.Substring(7, 9).Trim());
                     backDis = double.Parse(endData.Substring(18, 9).Trim());
                     backHeight = double.Parse(endData.Substring(29, 9).Trim());
@@ -1588,15 +1588,15 @@ namespace Veldadex.Main
 
             double startHeight = curHeight;//起始高程
             endData = reader.ReadLine();
-            string iRod = "G";//上一数据行起始字符
+            string lastSight = "G";//上一数据行起始字符
             while (null != endData)
             {
                 try
                 {
                     if (endData.Substring(0, 1) == "I")
                     {
-                        num++;
-                        iRod = "I";
+                        sights++;
+                        lastSight = "I";
                         if ("DL-300".Equals(barHead))
                         {
                             foreRod = double.Parse(endData.Substring(1, 9).Trim());
@@ -1613,11 +1613,11 @@ namespace Veldadex.Main
                     }
                     if (endData.Substring(0, 1) == "G")
                     {
-                        if ("I".Equals(iRod))
+                        if ("I".Equals(lastSight))
                         {
-                            num++;
+                            sights++;
                         }
-                        iRod = "G";
+                        lastSight = "G";
                         if ("DL-300".Equals(barHead))
                         {
                             backRod = double.Parse(endData.Substring(1, 9).Trim());
@@ -1637,9 +1637,9 @@ namespace Veldadex.Main
                     return;
                 }
 
-                if (num == 2)
+                if (sights == 2)
                 {
-                    num = 0;
+                    sights = 0;
                     stationCount++;
                     double heightDiff = backRod - foreRod;//高差
                     double disDiff = backDis - foreDis;//前后视距差
@@ -1662,7 +1662,7 @@ namespace Veldadex.Main
             if ("closed".Equals(closePara[0]))
             {
                 double trueheight = double.Parse(closePara[1].Trim());
-                double iResultSum = trueheight - startHeight - heightDiffSum;//闭合差
+                double closure = trueheight - startHeight - heightDiffSum;//闭合差
                 int modeFlag = int.Parse(closePara[2].Trim());//选择平均调和还是按视距比例调和
                 int j2 = 0;
                 if (modeFlag == 0)
@@ -1673,7 +1673,7 @@ namespace Veldadex.Main
                         {
                             // Equal shares as in the report tables: row j gains (j+1)/stationCount
                             // of the closure.
-                            data.Pcgc = data.Scgc + iResultSum * (j2 + 1) / stationCount;
+                            data.Pcgc = data.Scgc + closure * (j2 + 1) / stationCount;
                             j2++;
                         }
                         catch (Exception ex)
@@ -1690,7 +1690,7 @@ namespace Veldadex.Main
                         {
                             // Sigmasj is the cumulative distance, so the last row takes the whole
                             // closure.
-                            data.Pcgc = data.Scgc + iResultSum * data.Sigmasj / disSum;
+                            data.Pcgc = data.Scgc + closure * data.Sigmasj / disSum;
                             j2++;
                         }
                         catch (Exception ex)
