@@ -304,7 +304,7 @@ namespace Veldadex.Main
             this.barButtonItemOpenPort.Glyph = global::Veldadex.Main.Properties.Resources.link;
             this.barButtonItemOpenPort.Id = 10;
             this.barButtonItemOpenPort.Name = "barButtonItemOpenPort";
-            this.barButtonItemOpenPort.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ButtonItem_Click);
+            this.barButtonItemOpenPort.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemOpenPort_ItemClick);
             // 
             // bar2
             // 
@@ -348,7 +348,7 @@ namespace Veldadex.Main
             this.barItemForOpen.Id = 105;
             this.barItemForOpen.Name = "barItemForOpen";
             this.barItemForOpen.Tag = "open";
-            this.barItemForOpen.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barSubItemOpen_ItemClick);
+            this.barItemForOpen.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barItemForOpen_ItemClick);
             // 
             // barButtonItemSave
             // 
@@ -640,7 +640,7 @@ namespace Veldadex.Main
             this.Controls.Add(this.barDockControlTop);
             this.Name = "AppMain";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.FileManage_Load);
+            this.Load += new System.EventHandler(this.AppMain_Load);
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemCmbStopBits)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.barMain)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemCmbPorts)).EndInit();

@@ -29,7 +29,7 @@ namespace Veldadex.Main
     public partial class AppMain : XtraForm
     {
         SerialPort sp;//系统的SerialPort方法
-        CommPort ss_port;//自定义的串口类
+        CommPort commPort;//自定义的串口类
         Thread th_read;//读取数据的线程
         private string comStatus = "not open!";//串口状态默认为"not open!"
         private string fileName = "";
@@ -81,12 +81,12 @@ namespace Veldadex.Main
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void FileManage_Load(object sender, EventArgs e)
+        private void AppMain_Load(object sender, EventArgs e)
         {
             this.WindowState = FormWindowState.Maximized;//设置最大化显示主窗体
             //实例化SerialPort，CommPort
             sp = new SerialPort();
-            ss_port = new CommPort();
+            commPort = new CommPort();
             SetInitParm();//初始化主界面
         }
 
@@ -115,7 +115,7 @@ namespace Veldadex.Main
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ButtonItem_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void barButtonItemOpenPort_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             try
             {
@@ -125,45 +125,45 @@ namespace Veldadex.Main
                     //对串口进行参数设置，并打开串口
                     try
                     {
-                        ss_port.PortName = barEditItemPorts.EditValue.ToString().Trim();//串口端口名
-                        ss_port.BaudRate = int.Parse(barEditItemBaudrates.EditValue.ToString().Trim());//串口波特率
-                        ss_port.DataBits = byte.Parse(barEditItemDatabits.EditValue.ToString().Trim());//数据位
-                        ss_port.StopBits = 0;//默认停止位1位
-                        ss_port.ReadTimeout = 1000;
+                        commPort.PortName = barEditItemPorts.EditValue.ToString().Trim();//串口端口名
+                        commPort.BaudRate = int.Parse(barEditItemBaudrates.EditValue.ToString().Trim());//串口波特率
+                        commPort.DataBits = byte.Parse(barEditItemDatabits.EditValue.ToString().Trim());//数据位
+                        commPort.StopBits = 0;//默认停止位1位
+                        commPort.ReadTimeout = 1000;
                         // Parity values other than None, Odd and Even leave the previous setting
                         // in place.
                         switch (barEditItemParitys.EditValue.ToString().Trim())//选择校验位类型
                         {
                             case "None":
-                                ss_port.Parity = 0;
+                                commPort.Parity = 0;
                                 break;
                             case "Odd":
-                                ss_port.Parity = 1;
+                                commPort.Parity = 1;
                                 break;
                             case "Even":
-                                ss_port.Parity = 2;
+                                commPort.Parity = 2;
                                 break;
                         }
                         try
                         {
                             // A port that is already open is closed first, so the new settings
                             // take effect on Open.
-                            if (ss_port.Opened)//如果串口已经被打开了，先关闭串口，再打开
+                            if (commPort.Opened)//如果串口已经被打开了，先关闭串口，再打开
                             {
-                                ss_port.Close();
-                                ss_port.Open();
+                                commPort.Close();
+                                commPort.Open();
                             }
                             else
                             {
-                                ss_port.Open();//打开串口
+                                commPort.Open();//打开串口
                             }
-                            comStatus = "opend " + ss_port.PortName;//修改当前串口状态
+                            comStatus = "opend " + commPort.PortName;//修改当前串口状态
                             barButtonItemOpenPort.Glyph = Properties.Resources.stop;//打开后Connect按钮状态变为STOP,然后改变名字
                             barButtonItemOpenPort.Caption = "Disconnect";
                         }
                         catch(Exception ex)
                         {
-                            comStatus = "Can't open " + ss_port.PortName + ": " + ex.Message;//打开串口失败，显示失败信息
+                            comStatus = "Can't open " + commPort.PortName + ": " + ex.Message;//打开串口失败，显示失败信息
                             // Returning here skips starting the reader thread, and the finally
                             // block still shows the error text.
                             return;
@@ -184,16 +184,16 @@ namespace Veldadex.Main
                 {
                     try
                     {
-                        if (ss_port.Opened)//如果串口已经打开，则关闭
+                        if (commPort.Opened)//如果串口已经打开，则关闭
                         {
-                            ss_port.Close();
+                            commPort.Close();
                             barButtonItemOpenPort.Glyph = Properties.Resources.link;//关闭后按钮状态变为Connect，然后改变名字
                             barButtonItemOpenPort.Caption = "Connect";
-                            comStatus = "stopped " + ss_port.PortName;//修改当前串口状态，串口已关闭
+                            comStatus = "stopped " + commPort.PortName;//修改当前串口状态，串口已关闭
                         }
                         else
                         {
-                            comStatus = ss_port.PortName + " has not opend!";
+                            comStatus = commPort.PortName + " has not opend!";
                         }
                     }
                     catch
@@ -216,11 +216,11 @@ namespace Veldadex.Main
             try
             {
                 // This runs on the background reader thread and stops once the port is closed.
-                while (ss_port.IsOpen)//当前串口处于被打开情况时循环读取串口数据
+                while (commPort.IsOpen)//当前串口处于被打开情况时循环读取串口数据
                 {
                     // Reads up to 256 bytes as ASCII. An empty result just polls again while the
                     // port is open.
-                    string str = Encoding.ASCII.GetString(ss_port.Read(256));
+                    string str = Encoding.ASCII.GetString(commPort.Read(256));
                     if ("".Equals(str))
                     {
                         continue;
@@ -280,7 +280,7 @@ namespace Veldadex.Main
                         break;
                     case "open":
                         //打开文件菜单操作
-                        barSubItemOpen_ItemClick(sender, e);
+                        barItemForOpen_ItemClick(sender, e);
                         break;
                     case "save":
                         //保存文件菜单操作
@@ -342,7 +342,7 @@ namespace Veldadex.Main
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void barSubItemOpen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void barItemForOpen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             //重新打开文件之前判断当前内容是否修改过，提示用户是否保存
             if (richEditMain.Modified)

@@ -1,7 +1,7 @@
 // Stand-in for JustinIO.CommPort, the Win32 serial port class the program was built with.
-// Written for this project from its callers (AppMain.ButtonItem_Click and ReceiveMessage):
-// it has only the members they use and talks to the port through libc (open, termios, read),
-// because Mono's SerialPort can't open a pseudo-terminal. Linux (glibc) only.
+// Written for this project from its callers (AppMain.barButtonItemOpenPort_ItemClick and
+// ReceiveMessage): it has only the members they use and talks to the port through libc (open,
+// termios, read), because Mono's SerialPort can't open a pseudo-terminal. Linux (glibc) only.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
