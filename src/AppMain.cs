@@ -2232,7 +2232,7 @@ namespace Veldadex.Main
                                 backRods = "";
                                 kRods = "";
                                 height = "";
-                                datas.Insert(0, new Utils.DataDetail(1, messages[i].Substring(1, 6).Trim(),
+                                datas.Insert(0, new Utils.DataDetail(Utils.DataDetail.GFlag, messages[i].Substring(1, 6).Trim(),
                                     double.Parse(messages[i].Substring(7, 9).Trim()), double.Parse(messages[i].Substring(29, 9).Trim())));
                                 continue;
                             }
@@ -2290,12 +2290,12 @@ namespace Veldadex.Main
                                 queue.Enqueue(messages[i]);//加入队列末端
                                 break;
                             case "G"://后视点
-                                datas.Insert(0, new Utils.DataDetail(1, messages[i].Substring(1, 6).Trim(),
+                                datas.Insert(0, new Utils.DataDetail(Utils.DataDetail.GFlag, messages[i].Substring(1, 6).Trim(),
                                     double.Parse(messages[i].Substring(7, 9).Trim()), double.Parse(messages[i].Substring(29, 9).Trim())));
                                 break;
                             case "I"://前视点
 
-                                datas.Add(new Utils.DataDetail(2, messages[i].Substring(1, 6).Trim(),
+                                datas.Add(new Utils.DataDetail(Utils.DataDetail.IFlag, messages[i].Substring(1, 6).Trim(),
                                     double.Parse(messages[i].Substring(7, 9).Trim()), double.Parse(messages[i].Substring(29, 9).Trim())));
                                 break;
 
@@ -2428,7 +2428,7 @@ namespace Veldadex.Main
                                 if (backSights == 2)//两次后视读数取平均
                                 {
                                     backSights = 0;
-                                    datas.Insert(0, new Utils.DataDetail(1, messages[i].Substring(46, 8).Trim(),
+                                    datas.Insert(0, new Utils.DataDetail(Utils.DataDetail.GFlag, messages[i].Substring(46, 8).Trim(),
                                         (double.Parse(messages[i].Substring(1, 9).Trim()) + firstBackRod) / 2,
                                         (double.Parse(messages[i].Substring(23, 9).Trim()) + firstBackHeight) / 2));
                                 }
@@ -2436,7 +2436,7 @@ namespace Veldadex.Main
                                 if (foreSights == 2)//两次前视读数取平均
                                 {
                                     foreSights = 0;
-                                    datas.Add(new Utils.DataDetail(2, messages[i].Substring(46, 8).Trim(),
+                                    datas.Add(new Utils.DataDetail(Utils.DataDetail.IFlag, messages[i].Substring(46, 8).Trim(),
                                         (double.Parse(messages[i].Substring(1, 9).Trim()) + firstForeRod) / 2,
                                         (double.Parse(messages[i].Substring(23, 9).Trim()) + firstForeHeight) / 2));
 
@@ -2539,11 +2539,11 @@ namespace Veldadex.Main
                                          break;
                                      case "G":
 
-                                         datas.Insert(0, new Utils.DataDetail(1, messages[i].Substring(46, 8).Trim(),
+                                         datas.Insert(0, new Utils.DataDetail(Utils.DataDetail.GFlag, messages[i].Substring(46, 8).Trim(),
                                              double.Parse(messages[i].Substring(1, 9).Trim()), double.Parse(messages[i].Substring(23, 9).Trim())));
                                          break;
                                      case "I":
-                                         datas.Add(new Utils.DataDetail(2, messages[i].Substring(46, 8).Trim(),
+                                         datas.Add(new Utils.DataDetail(Utils.DataDetail.IFlag, messages[i].Substring(46, 8).Trim(),
                                              double.Parse(messages[i].Substring(1, 9).Trim()), double.Parse(messages[i].Substring(23, 9).Trim())));
                                          break;
 
@@ -2688,14 +2688,14 @@ namespace Veldadex.Main
                                     if (backSights == 2)//两次后视读数取平均
                                     {
                                         backSights = 0;
-                                        datas.Insert(0, new Utils.DataDetail(1, messages[i].Substring(46, 8).Trim(),
+                                        datas.Insert(0, new Utils.DataDetail(Utils.DataDetail.GFlag, messages[i].Substring(46, 8).Trim(),
                                             (double.Parse(messages[i].Substring(1, 9).Trim()) + firstBackRod) / 2,
                                             (double.Parse(messages[i].Substring(23, 9).Trim()) + firstBackHeight) / 2));
                                     }
                                     if (foreSights == 2)//两次前视读数取平均
                                     {
                                         foreSights = 0;
-                                        datas.Add(new Utils.DataDetail(2, messages[i].Substring(46, 8).Trim(),
+                                        datas.Add(new Utils.DataDetail(Utils.DataDetail.IFlag, messages[i].Substring(46, 8).Trim(),
                                             (double.Parse(messages[i].Substring(1, 9).Trim()) + firstForeRod) / 2,
                                             (double.Parse(messages[i].Substring(23, 9).Trim()) + firstForeHeight) / 2));
                                     }
