@@ -308,11 +308,11 @@ namespace Veldadex.Main
                         break;
                     case "tools":
                         //视图->工具菜单操作
-                        bar1.Visible = barCheckItemTools.Checked == true ? true : false;
+                        bar1.Visible = barCheckItemTools.Checked;
                         break;
                     case "status":
                         //视图->状态菜单操作
-                        bar3.Visible = barCheckItemStatus.Checked == true ? true : false;
+                        bar3.Visible = barCheckItemStatus.Checked;
                         break;
                     case "about":
                         //帮助->关于菜单操作
@@ -413,7 +413,7 @@ namespace Veldadex.Main
                 }
                 finally
                 {
-                    if ((stream != null))
+                    if (stream != null)
                     {
                         stream.Close();
                     }
@@ -454,7 +454,7 @@ namespace Veldadex.Main
             }
             finally
             {
-                if ((stream != null))
+                if (stream != null)
                 {
                     stream.Close();
                 }
@@ -499,7 +499,7 @@ namespace Veldadex.Main
         /// <param name="e"></param>
         private void barButtonItemReport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (null == richEditMain.Text || "" == richEditMain.Text || "".Equals(richEditMain.Text))
+            if (null == richEditMain.Text || "" == richEditMain.Text)
             {
                 MessageBox.Show("You have not import any data file or the file is empty! Please import data file first!", "Notice", 
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -659,7 +659,7 @@ namespace Veldadex.Main
         /// <param name="e"></param>
         private void barButtonItemDealReport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (null == richEditMain.Text || "" == richEditMain.Text || "".Equals(richEditMain.Text))
+            if (null == richEditMain.Text || "" == richEditMain.Text)
             {
                 MessageBox.Show("You have not import any data file or the file is empty! Please import data file first!", "Notice",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -925,7 +925,7 @@ namespace Veldadex.Main
             {
                 // Without a known height the table is returned unadjusted, and the adjusted-height
                 // column keeps the 0 written when the rows were added.
-                if ("".Equals(closePara[1].Trim()) || null == closePara[1].Trim())
+                if ("".Equals(closePara[1].Trim()))
                 {
                     MessageBox.Show("Real height is not input, error adjustment will not go on in the closing procedure!", "Notice", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return ds;
@@ -1132,7 +1132,7 @@ namespace Veldadex.Main
 
             if ("closed".Equals(closePara[0]))
             {
-                if ("".Equals(closePara[1].Trim()) || null == closePara[1].Trim())
+                if ("".Equals(closePara[1].Trim()))
                 {
                     MessageBox.Show("Real height is not input, error adjustment will not go on in the closing procedure!", "Notice", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return result;
@@ -1787,7 +1787,7 @@ namespace Veldadex.Main
                     while (datalen < GetTxtData(txtLine).Length)
                     {
                         // Row 0 of the table is left empty, so line i is stored in row i+1.
-                        tableValue[i + 1, datalen] = GetTxtData(txtLine)[datalen].ToString();
+                        tableValue[i + 1, datalen] = GetTxtData(txtLine)[datalen];
                         datalen++;
                     }
                 }
@@ -2167,7 +2167,7 @@ namespace Veldadex.Main
         /// <param name="e"></param>
         private void barButtonItemZDM_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (null == richEditMain.Text || "" == richEditMain.Text.Trim() || "".Equals(richEditMain.Text.Trim()))
+            if (null == richEditMain.Text || "" == richEditMain.Text.Trim())
             {
                 MessageBox.Show("You didn't import data file or the file is empty, please import data file first!", "Notice",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -42,8 +42,7 @@ namespace Veldadex.Main
             if (chkeditIsClose.Checked == true)
             {
                 double tempvalue;
-                bool ifdouble = Double.TryParse(sjgcTextEdit.Text.Trim(), out tempvalue);
-                if (ifdouble == true)
+                if (Double.TryParse(sjgcTextEdit.Text.Trim(), out tempvalue))
                 {
                     // Slot 0 holds the state, slot 1 the height as typed, slot 2 the option index
                     // as text.
@@ -53,7 +52,7 @@ namespace Veldadex.Main
                 }
                 else
                 {                    
-                    DialogResult ddd = MessageBox.Show("You didn't input actural height, we will not adjust height!", "Notice", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("You didn't input actural height, we will not adjust height!", "Notice", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     // An unparseable height falls back to not closed; slots 1 and 2 keep any
                     // earlier values.
                     AppMain.closePara[0] = "notclosed";
