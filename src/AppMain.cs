@@ -937,7 +937,7 @@ namespace Veldadex.Main
                 int modeFlag = int.Parse(closePara[2].Trim());//选择平均调和还是按视距比例调和
 
                 DataTableReader reader2 = ds.ds4Table.CreateDataReader();
-                int j2 = 0;
+                int stationIndex = 0;
                 if (modeFlag == 0)
                 {
                     while (reader2.Read())
@@ -947,9 +947,9 @@ namespace Veldadex.Main
                             // Equal distribution gives station j the share (j+1)/icount of the
                             // closure, so the last station receives all of it. For example,
                             // closure 0.006 over 3 stations adds 0.002, 0.004 and 0.006.
-                            adjustHeight = double.Parse(reader2.GetString(16)) + closure * (j2 + 1) / icount;
-                            ds.ds4Table[j2][18] = adjustHeight.ToString("n5");
-                            j2++;
+                            adjustHeight = double.Parse(reader2.GetString(16)) + closure * (stationIndex + 1) / icount;
+                            ds.ds4Table[stationIndex][18] = adjustHeight.ToString("n5");
+                            stationIndex++;
 
                         }
                         catch (Exception ex)
@@ -968,8 +968,8 @@ namespace Veldadex.Main
                             // (column 15) over the total disSum. The last row therefore again
                             // receives the whole closure.
                             adjustHeight = double.Parse(reader2.GetString(16)) + closure * double.Parse(reader2.GetString(15)) / disSum;
-                            ds.ds4Table[j2][18] = adjustHeight.ToString("n5");
-                            j2++;
+                            ds.ds4Table[stationIndex][18] = adjustHeight.ToString("n5");
+                            stationIndex++;
 
                         }
                         catch (Exception ex)
@@ -1143,16 +1143,16 @@ namespace Veldadex.Main
                 double closure = trueheight - startHeight - heightDiffSum;//闭合差
                 int modeFlag = int.Parse(closePara[2].Trim());//选择平均调和还是按视距比例调和
                 DataTableReader reader2 = result.giTable.CreateDataReader();
-                int j2 = 0;
+                int stationIndex = 0;
                 if (modeFlag == 0)
                 {
                     while (reader2.Read())
                     {
                         try
                         {
-                            adjustHeight = double.Parse(reader2.GetString(9)) + closure * (j2 + 1) / icount;
-                            result.giTable[j2][11] = adjustHeight.ToString("n4");
-                            j2++;
+                            adjustHeight = double.Parse(reader2.GetString(9)) + closure * (stationIndex + 1) / icount;
+                            result.giTable[stationIndex][11] = adjustHeight.ToString("n4");
+                            stationIndex++;
 
                         }
                         catch (Exception ex)
@@ -1168,8 +1168,8 @@ namespace Veldadex.Main
                         try
                         {
                             adjustHeight = double.Parse(reader2.GetString(9)) + closure * double.Parse(reader2.GetString(8)) / disSum;
-                            result.giTable[j2][11] = adjustHeight.ToString("n4");
-                            j2++;
+                            result.giTable[stationIndex][11] = adjustHeight.ToString("n4");
+                            stationIndex++;
 
                         }
                         catch (Exception ex)
@@ -1351,7 +1351,7 @@ namespace Veldadex.Main
                 halfError = closure / 2.0;
                 int modeFlag = int.Parse(closePara[2].Trim());//选择平均调和还是按视距比例调和
                 DataTableReader reader2 = result.wfcTable.CreateDataReader();
-                int j2 = 0;
+                int stationIndex = 0;
                 if (modeFlag == 0)
                 {
                     while (reader2.Read())
@@ -1362,19 +1362,19 @@ namespace Veldadex.Main
                             // from a full halfError and add the rest, so the final row carries the
                             // whole closure. For example, closure 0.004 with two stations each way
                             // adds 0.001, 0.002, 0.003 and 0.004.
-                            if (j2 < forwardCount)
+                            if (stationIndex < forwardCount)
                             {
-                                adjustHeight = double.Parse(reader2.GetString(16)) + halfError * (j2 + 1) / forwardCount;
+                                adjustHeight = double.Parse(reader2.GetString(16)) + halfError * (stationIndex + 1) / forwardCount;
                             }
                             else
                             {
                                 // This branch is only reached when return rows exist, so
                                 // stationCount - forwardCount is at least 1 here.
-                                adjustHeight = double.Parse(reader2.GetString(16)) + halfError + halfError * (j2 + 1 - forwardCount) / (stationCount - forwardCount);
+                                adjustHeight = double.Parse(reader2.GetString(16)) + halfError + halfError * (stationIndex + 1 - forwardCount) / (stationCount - forwardCount);
                             }
 
-                            result.wfcTable[j2][18] = adjustHeight.ToString("n5");
-                            j2++;
+                            result.wfcTable[stationIndex][18] = adjustHeight.ToString("n5");
+                            stationIndex++;
 
                         }
                         catch (Exception ex)
@@ -1389,7 +1389,7 @@ namespace Veldadex.Main
                     {
                         try
                         {
-                            if (j2 < forwardCount)
+                            if (stationIndex < forwardCount)
                             {
                                 // forwardDisSum is the cumulative distance at the last forward
                                 // station, so the forward leg is distributed by its own distance.
@@ -1401,8 +1401,8 @@ namespace Veldadex.Main
                                 // of the forward leg, relative to the return leg's total length.
                                 adjustHeight = double.Parse(reader2.GetString(16)) + halfError + halfError * (double.Parse(reader2.GetString(15)) - forwardDisSum) / (disSum - forwardDisSum);
                             }
-                            result.wfcTable[j2][18] = adjustHeight.ToString("n5");
-                            j2++;
+                            result.wfcTable[stationIndex][18] = adjustHeight.ToString("n5");
+                            stationIndex++;
 
                         }
                         catch (Exception ex)
@@ -1664,7 +1664,7 @@ namespace Veldadex.Main
                 double trueheight = double.Parse(closePara[1].Trim());
                 double closure = trueheight - startHeight - heightDiffSum;//闭合差
                 int modeFlag = int.Parse(closePara[2].Trim());//选择平均调和还是按视距比例调和
-                int j2 = 0;
+                int stationIndex = 0;
                 if (modeFlag == 0)
                 {
                     foreach (giAllData data in datas)
@@ -1673,8 +1673,8 @@ namespace Veldadex.Main
                         {
                             // Equal shares as in the report tables: row j gains (j+1)/stationCount
                             // of the closure.
-                            data.Pcgc = data.Scgc + closure * (j2 + 1) / stationCount;
-                            j2++;
+                            data.Pcgc = data.Scgc + closure * (stationIndex + 1) / stationCount;
+                            stationIndex++;
                         }
                         catch (Exception ex)
                         {
@@ -1691,7 +1691,7 @@ namespace Veldadex.Main
                             // Sigmasj is the cumulative distance, so the last row takes the whole
                             // closure.
                             data.Pcgc = data.Scgc + closure * data.Sigmasj / disSum;
-                            j2++;
+                            stationIndex++;
                         }
                         catch (Exception ex)
                         {
